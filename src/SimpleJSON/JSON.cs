@@ -1,0 +1,12 @@
+using System.Runtime.CompilerServices;
+
+namespace SimpleJSON
+{
+    public static class JSON
+    {
+        public static JSONNode Parse(string aJSON)
+        {
+            return JSONNode.Parse(aJSON);
+        }
+    }
+}
