@@ -298,6 +298,9 @@ public class UIAnimation : MonoBehaviour {
 	}
 	private void DoPalyBackForward()
 	{
+		foreach (DOTweenAnimation Main in HomePage) {
+			Main.DOPlayForward ();
+		}
 	}
 	public void OnSettingsToGarage(){
 		FadeSettingPanel.gameObject.SetActive (false);

@@ -1,0 +1,12 @@
+namespace MobileAds
+{
+    public enum SuportedAdvertisers
+    {
+        Heyzap,
+        Vungle,
+        UnityAds,
+        AdColony,
+        AdMob,
+        Chartboost
+    }
+}

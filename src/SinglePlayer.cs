@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SinglePlayer : MonoBehaviour
+{
+    public int ClipNum;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TrailerManager : MonoBehaviour
+{
+    public int CurrentTrailer;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TriggerNext : MonoBehaviour
+{
+    public int ClipTrigg;
+    public GameObject Next;
+}
