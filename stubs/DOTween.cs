@@ -53,14 +53,15 @@ namespace DG.Tweening
             tween.elapsed += tween.backwards ? -Time.unscaledDeltaTime : Time.unscaledDeltaTime;
             if (tween.elapsed >= duration)
             {
-                tween.Rewind();
+                tween.playing = false;
                 tween.elapsed = duration;
                 onStepComplete.Invoke();
                 onComplete.Invoke();
             }
             else if (tween.elapsed <= 0f)
             {
-                tween.Rewind();
+                tween.playing = false;
+                tween.elapsed = 0f;
                 onRewind.Invoke();
             }
         }
