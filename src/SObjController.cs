@@ -96,7 +96,7 @@ public class SObjController : MonoBehaviour
                 GetComponent<SinglePlayer>().ClipNum = target.GetComponent<TriggerNext>().ClipTrigg;
             }
 
-            if (other.GetComponent<TriggerNext>().Next != null || other.GetComponent<TriggerNext>().Next)
+            if (other.GetComponent<TriggerNext>() && other.GetComponent<TriggerNext>().Next)
             {
                 target = other.GetComponent<TriggerNext>().Next.transform;
             }

@@ -75,7 +75,7 @@ public class UIAnimation : MonoBehaviour {
 				Menu.DOPlayForward ();
 
 			}
-			if (FadeSettingPanel.hasOnComplete && SceneManager.GetActiveScene ().name == "PlayOne" || SceneManager.GetActiveScene().name == "PlayOne_Old") {
+			if (FadeSettingPanel.hasOnComplete && (SceneManager.GetActiveScene ().name == "PlayOne" || SceneManager.GetActiveScene().name == "PlayOne_Old")) {
 				Time.timeScale = 0;
 				Debug.Log ("unknown read");
 			}
@@ -112,7 +112,7 @@ public class UIAnimation : MonoBehaviour {
 			Menu.DOPlayForward ();
 
 		}
-		if (FadeSettingPanel.hasOnComplete && SceneManager.GetActiveScene ().name == "PlayOne" || SceneManager.GetActiveScene().name == "PlayOne_Old") {
+		if (FadeSettingPanel.hasOnComplete && (SceneManager.GetActiveScene ().name == "PlayOne" || SceneManager.GetActiveScene().name == "PlayOne_Old")) {
 			Time.timeScale = 0;
 			Debug.Log ("unknown read");
 		}
@@ -178,12 +178,12 @@ public class UIAnimation : MonoBehaviour {
 		foreach (DOTweenAnimation Main in Store) {
 			
 			if (SceneManager.GetActiveScene ().name == "garage") {
-				Main.DOPlayForward ();
+				Main.DOPlayBackwards ();
 			} if (SceneManager.GetActiveScene ().name == "Home") {
-				Main.DOPlayForward ();
+				Main.DOPlayBackwards ();
 			}
 			if (SceneManager.GetActiveScene ().name == "PlayOne" || SceneManager.GetActiveScene ().name == "PlayOne_Old") {
-				Main.DOPlayForward ();
+				Main.DOPlayBackwards ();
 			}
 		}
 		FadeSettingPanel.DOPlayBackwards ();
@@ -227,9 +227,9 @@ public class UIAnimation : MonoBehaviour {
 	}
 	public void InfoActive() {
 		if (PlayManager.instance.InfoPanel.activeInHierarchy) {
-			PlayManager.instance.InfoPanel.SetActive (true);
-		} else {
 			PlayManager.instance.InfoPanel.SetActive (false);
+		} else {
+			PlayManager.instance.InfoPanel.SetActive (true);
 		}
 		InfoPanel.DOPlayForward ();
 		if (InfoPanel.hasOnComplete) {
@@ -259,6 +259,7 @@ public class UIAnimation : MonoBehaviour {
 				miniMapActive (true);
 			}
 		}
+		OnCompletePause ();
 		foreach (DOTweenAnimation Main in SettingsPage) {
 			Main.DOPlayForward ();
 			if (!Main.gameObject.activeInHierarchy) {
@@ -271,7 +272,6 @@ public class UIAnimation : MonoBehaviour {
 			}
 		}
 		screenNum = 2;
-		OnCompletePause ();
 
 	}
 
@@ -308,7 +308,7 @@ public class UIAnimation : MonoBehaviour {
 		{
 			PlayManager.instance.PausePanel.SetActive (false);
 		}
-		FadeSettingPanel.onStepComplete.RemoveListener (OnSettingsToGarage);
+		FadeSettingPanel.onRewind.RemoveListener (OnSettingsToGarage);
 	}
 
 
@@ -381,7 +381,7 @@ public class UIAnimation : MonoBehaviour {
 			Main.DOPlayForward ();
 		}
 		if (JobPage [0].hasOnComplete) {
-			PlayManager.instance.JobPanel.SetActive (false);
+			PlayManager.instance.JobPanel.SetActive (true);
 		}
 		screenNum = 4;
 	}

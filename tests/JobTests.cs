@@ -89,6 +89,7 @@ public class JobTests
     {
         StartScene();
         play.MissionActive = true;
+        ui.JobPage[0].hasOnComplete = true;
         ParkInCityStop(4, 0.4f);
         Assert.True(play.JobPanel.activeSelf);
         Assert.False(play.PlayPanel.activeSelf);
@@ -162,6 +163,10 @@ public class JobTests
         walker.gameObject.SendMessage("OnTriggerEnter", walker.target.GetComponent<Collider>());
         Assert.Same(door.GetComponent<TriggerNext>().Next.transform, walker.transform.parent);
         Assert.False(walker.FollowOn);
+        SObjController other = play.PassangerNum[1].GetComponent<SObjController>();
+        Collider plainFollow = new GameObject("Follow").AddComponent<Collider>();
+        other.gameObject.SendMessage("OnTriggerEnter", plainFollow);
+        Assert.Same(plainFollow.transform, other.transform.parent);
     }
 
     [Fact]
@@ -221,6 +226,7 @@ public class JobTests
         ui.GarageToSettings();
         Assert.True(play.SettingPanel.activeSelf && play.PausePanel.activeSelf && play.PauseGame);
         Assert.False(play.playUIs[0].activeSelf || play.MiniMap.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
         Host.Run(0.5f);
         ui.SettingsToGarage();
         Assert.Equal(1f, Time.timeScale);
@@ -250,6 +256,10 @@ public class JobTests
         Assert.True(play.CompletePanel.activeSelf && !play.SteeringGet);
         ui.CompleteToGame();
         Assert.True(!play.CompletePanel.activeSelf && play.SteeringGet);
+        ui.InfoActive();
+        Assert.True(play.InfoPanel.activeSelf);
+        ui.InfoActive();
+        Assert.False(play.InfoPanel.activeSelf);
         ui.DoReset();
         Assert.False(play.PlayPanel.activeSelf);
     }
