@@ -6,7 +6,7 @@ public class MirrorReflectionScript : MonoBehaviour
 
   void Start()
   {
-    childScript = (MirrorCameraScript)transform.parent.gameObject.GetComponentInChildren<MirrorCameraScript>();
+    childScript = transform.parent.gameObject.GetComponentInChildren<MirrorCameraScript>();
 
     if (childScript == null)
     {

@@ -78,8 +78,7 @@ public class SObjController : MonoBehaviour
 
     public void FollowPath()
     {
-        var num = speed * Time.deltaTime;
-        transform.position = Vector3.MoveTowards(transform.position, target.position, num);
+        transform.position = Vector3.MoveTowards(transform.position, target.position, speed * Time.deltaTime);
     }
 
     private void OnTriggerEnter(Collider other)

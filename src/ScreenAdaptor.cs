@@ -18,8 +18,8 @@ public class ScreenAdaptor : MonoBehaviour
         if (!DeviceUtil.IsStandardScreen())
         {
             var localScale = transform.localScale;
-            localScale.x = DeviceUtil.adjustScaleX * 1f;
-            localScale.y = DeviceUtil.adjustScaleX * 1f;
+            localScale.x = DeviceUtil.adjustScaleX;
+            localScale.y = DeviceUtil.adjustScaleX;
             transform.localScale = localScale;
             if (adjustPos)
             {
@@ -31,8 +31,8 @@ public class ScreenAdaptor : MonoBehaviour
     private void AdjustPos()
     {
         var localPosition = transform.localPosition;
-        localPosition.x *= DeviceUtil.adjustScaleX * 1;
-        localPosition.y *= DeviceUtil.adjustScaleX * 1;
+        localPosition.x *= DeviceUtil.adjustScaleX;
+        localPosition.y *= DeviceUtil.adjustScaleX;
         transform.localPosition = localPosition;
     }
 
