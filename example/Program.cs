@@ -12,18 +12,9 @@ Host.Run(1f);
 Show("Job list", string.Join(" | ", Scene.jobButtons.Select(b => $"{b._shipmentTitles.text} ${b._costs.text} {(b.clickableTrue ? "open" : "locked")}")));
 Show("Logo on a 2400x1080 screen", $"scale {Scene.adaptor.transform.localScale.x:F2}, at {Scene.adaptor.transform.localPosition}");
 
-var truckBody = Scene.truck.GetComponent<Rigidbody>();
-truckBody.velocity = new Vector3(0f, 0f, 8f);
-foreach (Collider wheel in Scene.wheels)
-{
-    Scene.cityStop.gameObject.SendMessage("OnTriggerEnter", wheel);
-}
-Host.Frame(0.1f);
-Scene.cityStop.gameObject.SendMessage("OnTriggerStay", Scene.truck.GetComponent<Collider>());
+Scene.ParkInCityStop(4, 8f);
 Show("Truck in the city stop at 8 m/s", Panels());
-truckBody.velocity = new Vector3(0f, 0f, 0.4f);
-Host.Frame(0.1f);
-Scene.cityStop.gameObject.SendMessage("OnTriggerStay", Scene.truck.GetComponent<Collider>());
+Scene.ParkInCityStop(0, 0.4f);
 Show("Truck stopped in the city stop", $"{Panels()}; city {Scene.game._currentCityNo}; truck speed {Scene.play.speed}");
 
 Scene.jobButtons[0].GetComponent<Button>().OnPointerClick(new PointerEventData());

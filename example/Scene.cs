@@ -1,3 +1,4 @@
+using System.Linq;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -157,6 +158,18 @@ public static class Scene
         adaptor.adjustPos = true;
 
         scene.SetActive(true);
+    }
+
+    /// <summary>The truck drives at the given speed while that many wheels enter the city stop.</summary>
+    public static void ParkInCityStop(int wheelsEntering, float speed)
+    {
+        truck.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, speed);
+        foreach (Collider wheel in wheels.Take(wheelsEntering))
+        {
+            cityStop.gameObject.SendMessage("OnTriggerEnter", wheel);
+        }
+        Host.Frame(0.1f);
+        cityStop.gameObject.SendMessage("OnTriggerStay", truck.GetComponent<Collider>());
     }
 
     static CityMissions City(params Missions[] missions)

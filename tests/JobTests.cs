@@ -21,17 +21,6 @@ public class JobTests
         Host.Frame(0.1f);
     }
 
-    static void ParkInCityStop(int wheelsEntering, float speed)
-    {
-        Scene.truck.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, speed);
-        foreach (Collider wheel in Scene.wheels.Take(wheelsEntering))
-        {
-            Scene.cityStop.gameObject.SendMessage("OnTriggerEnter", wheel);
-        }
-        Host.Frame(0.1f);
-        Scene.cityStop.gameObject.SendMessage("OnTriggerStay", Scene.truck.GetComponent<Collider>());
-    }
-
     static void DriveIntoPickup(bool coach)
     {
         play.CoachBusActive = coach;
@@ -90,7 +79,7 @@ public class JobTests
         StartScene();
         play.MissionActive = true;
         ui.JobPage[0].hasOnComplete = true;
-        ParkInCityStop(4, 0.4f);
+        Scene.ParkInCityStop(4, 0.4f);
         Assert.True(play.JobPanel.activeSelf);
         Assert.False(play.PlayPanel.activeSelf);
         Assert.Equal(1, Scene.game._currentCityNo);
@@ -105,14 +94,14 @@ public class JobTests
     public void TheCityStopWantsFourWheelsInsideAndTheTruckAtRest()
     {
         StartScene();
-        ParkInCityStop(3, 0f);
+        Scene.ParkInCityStop(3, 0f);
         Assert.False(play.JobPanel.activeSelf);
-        ParkInCityStop(1, 3f);
+        Scene.ParkInCityStop(1, 3f);
         Assert.False(play.JobPanel.activeSelf);
         Scene.cityStop.gameObject.SendMessage("OnTriggerExit", Scene.wheels[0]);
-        ParkInCityStop(0, 0f);
+        Scene.ParkInCityStop(0, 0f);
         Assert.False(play.JobPanel.activeSelf);
-        ParkInCityStop(1, 0f);
+        Scene.ParkInCityStop(1, 0f);
         Assert.True(play.JobPanel.activeSelf);
     }
 
